@@ -10,6 +10,7 @@ using shell;
 using sharpSshTest.sharpssh_samples;
 using MakeItSoLib;
 using SolutionParser_VS2008;
+using MakeItSo;
 
 namespace LinuxStudio
 {
@@ -77,9 +78,9 @@ namespace LinuxStudio
                 GlobalSection.ProjectLocation = OpenNewProject.FileName;
                 int temp,last;
                 last = GlobalSection.ProjectLocation.LastIndexOf(".");
-                temp = (int)GlobalSection.ProjectLocation.LastIndexOf("\\");
+                temp = (int)GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
                 GlobalSection.m_ProjectCreatedOrNot = true;
-                // For C:\work\demo\demo.sln, temp is the last backslash and last the dot before
+                // For C:\work\demo\demo.sln, temp is the last separator and last the dot before
                 // sln, so ProjectName becomes demo and ProjectLocation C:\work\demo.
                 GlobalSection.ProjectName = GlobalSection.ProjectLocation.Substring(temp + 1, (last - temp ) - 1);
                 GlobalSection.ProjectLocation = GlobalSection.ProjectLocation.Substring(0, temp);
@@ -145,7 +146,7 @@ namespace LinuxStudio
                 if (OpenProjectFolder.ShowDialog() == DialogResult.OK)
                 {
                     GlobalSection.ProjectLocation = OpenProjectFolder.SelectedPath;
-                    int temp = GlobalSection.ProjectLocation.LastIndexOf("\\");
+                    int temp = GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
                     GlobalSection.ProjectName = GlobalSection.ProjectLocation.Substring(temp + 1, GlobalSection.ProjectLocation.Length - temp - 1);
                     GlobalSection.m_ProjectCreatedOrNot = true;
                     CreateAndDisplayProjectInSolutionExplorer(GlobalSection.ProjectLocation);
@@ -174,7 +175,7 @@ namespace LinuxStudio
                 // Open documents are saved and closed before the current solution is replaced.
                 m_DTE2.Documents.CloseAll(vsSaveChanges.vsSaveChangesYes);
                 string[] files = Directory.GetFiles(OpenFolderLoad, "*.*", SearchOption.AllDirectories);
-                char[] splitchar = { '\\' };
+                char[] splitchar = { Path.DirectorySeparatorChar };
                 string[] Name = OpenFolderLoad.Split(splitchar);
                 m_Solution = m_DTE2.Solution;
                 GlobalSection.ProjectLocation = OpenFolderLoad;
@@ -216,7 +217,7 @@ namespace LinuxStudio
         /// single quotes, so each ' becomes '\'' (close, escaped quote, reopen): it's gives
         /// 'it'\''s'. Null gives an empty string.
         /// </summary>
-        private static string ShellQuote(string value)
+        internal static string ShellQuote(string value)
         {
             if (value == null)
                 return "";
@@ -256,7 +257,7 @@ namespace LinuxStudio
                            string sCheckFileExtn = Path.GetExtension(files[i]);
                            if (sCheckFileExtn == ".c" || sCheckFileExtn == ".cpp")
                            {
-                               filename = files[i].Substring(files[i].LastIndexOf("\\") + 1);
+                               filename = files[i].Substring(files[i].LastIndexOf(Path.DirectorySeparatorChar) + 1);
                                break;
                            }
                        }
@@ -314,7 +315,7 @@ namespace LinuxStudio
                     // Rederives ProjectName from the folder path; with no dot the whole last
                     // segment is used, so C:\work\demo gives demo.
                     int FileNameLast = GlobalSection.ProjectLocation.LastIndexOf(".");
-                    int ProjectNameFirst = GlobalSection.ProjectLocation.LastIndexOf("\\");
+                    int ProjectNameFirst = GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
                     if (FileNameLast == -1)
                     {
                         FileNameLast = GlobalSection.ProjectLocation.Length;
@@ -377,7 +378,7 @@ namespace LinuxStudio
                     // returns true.
                     for (n = 0; n < files.Length; n++)
                     {
-                        string fil = files[n].Substring(files[n].LastIndexOf("\\") + 1);
+                        string fil = files[n].Substring(files[n].LastIndexOf(Path.DirectorySeparatorChar) + 1);
                         if (fil.ToLower() == "makefile")
                         {
                             if (MessageBox.Show("Do you want to create makefile Once again ?", "Warning", MessageBoxButtons.YesNo) != DialogResult.Yes)
@@ -390,7 +391,7 @@ namespace LinuxStudio
                     MakeItSoConfig config = MakeItSoConfig.Instance;
                     if (GlobalSection.ProjectLocation != "")
                     {
-                        ConfigFile = GlobalSection.ProjectLocation + "\\" + GlobalSection.ProjectName + ".sln";
+                        ConfigFile = GlobalSection.ProjectLocation + Path.DirectorySeparatorChar + GlobalSection.ProjectName + ".sln";
                     }
                     if (ConfigFile == "")
                     {
@@ -410,7 +411,7 @@ namespace LinuxStudio
                     Log.log("Creating makefile succeeded.");
                     MessageBox.Show("Makefile created Successfully");
                     // Notepad opens the Makefile expected at the project root.
-                    System.Diagnostics.Process.Start("notepad.exe", GlobalSection.ProjectLocation + "\\" + "Makefile");
+                    System.Diagnostics.Process.Start("notepad.exe", GlobalSection.ProjectLocation + Path.DirectorySeparatorChar + "Makefile");
 
 
                 }
@@ -427,6 +428,18 @@ namespace LinuxStudio
 
 
         }
+        /// <summary>
+        /// Writes the text as a line to the "Linux Studio" pane of the Output window, made once,
+        /// and brings the pane forward.
+        /// </summary>
+        public void MessagesInOutputWindow(string strMessage)
+        {
+            if (m_OutputWindowPane == null)
+                m_OutputWindowPane = m_DTE2.ToolWindows.OutputWindow.OutputWindowPanes.Add("Linux Studio");
+            m_OutputWindowPane.OutputString(strMessage + Environment.NewLine);
+            m_OutputWindowPane.Activate();
+        }
+        private OutputWindowPane m_OutputWindowPane = null;
         public bool InvokeDefaultSettings()
         {
             LinuxStudioSettings ob = new LinuxStudioSettings();

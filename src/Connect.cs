@@ -42,6 +42,45 @@ namespace LinuxStudio
 
 
 		/// <summary>
+		/// Keeps the host's DTE2 and AddIn, makes the manager that Exec uses, and at setup
+		/// registers the ten commands once and puts them in a "Linux Studio" menu.
+		/// </summary>
+		public void OnConnection(object application, ext_ConnectMode connectMode, object addInInst, ref System.Array custom)
+		{
+			_applicationObject = (DTE2)application;
+			_addInInstance = (AddIn)addInInst;
+			m_ADNManager = new CLinuxStudioManager(_applicationObject);
+			if (connectMode == ext_ConnectMode.ext_cm_UISetup)
+			{
+				object[] contextGUIDS = new object[] { };
+				Commands2 commands = (Commands2)_applicationObject.Commands;
+				CommandBar menuBar = ((CommandBars)_applicationObject.CommandBars)["MenuBar"];
+				CommandBarPopup linuxStudioPopup = (CommandBarPopup)menuBar.Controls.Add(MsoControlType.msoControlPopup, System.Type.Missing, System.Type.Missing, System.Type.Missing, true);
+				linuxStudioPopup.Caption = "Linux Studio";
+				string[,] strCommands = {
+					{ "NewLinuxProject", "New Linux Project" },
+					{ "OpenLinuxProject", "Open Linux Project" },
+					{ "OpenLinuxProjectFolder", "Open Linux Project Folder" },
+					{ "OpenLinuxProjectFromServer", "Open Linux Project From Server" },
+					{ "RemoteMachineConnection", "Remote Machine Connection" },
+					{ "CompileLinuxPrj", "Compile" },
+					{ "RunLinuxPrj", "Run" },
+					{ "MakeFile", "Create Makefile" },
+					{ "SettingsLinuxPrj", "Settings" },
+					{ "AboutLinuxStudio", "About Linux Studio" } };
+				for (int i = 0; i < strCommands.GetLength(0); i++)
+				{
+					Command command = GetCommandObject("LinuxStudio.Connect." + strCommands[i, 0]);
+					if (command == null)
+					{
+						command = commands.AddNamedCommand2(_addInInstance, strCommands[i, 0], strCommands[i, 1], strCommands[i, 1], true, 59, ref contextGUIDS, (int)vsCommandStatus.vsCommandStatusSupported + (int)vsCommandStatus.vsCommandStatusEnabled, (int)vsCommandStyle.vsCommandStylePictAndText, vsCommandControlType.vsCommandControlTypeButton);
+					}
+					command.AddControl(linuxStudioPopup.CommandBar, i + 1);
+				}
+			}
+		}
+
+		/// <summary>
 		/// Required by IDTExtensibility2; the add-in takes no action on these events.
 		/// </summary>
 		public virtual void OnAddInsUpdate (ref System.Array custom)

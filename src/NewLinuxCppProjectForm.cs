@@ -348,6 +348,7 @@ namespace LinuxStudio
 			// 
 			// btn_Cancel
 			// 
+			this.btn_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btn_Cancel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			this.btn_Cancel.Location = new System.Drawing.Point(306, 271);
 			this.btn_Cancel.Name = "btn_Cancel";
@@ -427,7 +428,7 @@ namespace LinuxStudio
 					// CreateDirectory does nothing if the folder exists, so an existing project
 					// folder is reused without warning. Example: location "C:\Work" and name
 					// "Demo" give "C:\Work\Demo".
-					System.IO.Directory.CreateDirectory(txt_Location.Text  + "\\" + txt_ProjectName.Text);
+					System.IO.Directory.CreateDirectory(txt_Location.Text  + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text);
 					
 					// Reads the compiler from the loaded settings, not from the text box, so both
 					// must come from the same deserialize call.
@@ -436,15 +437,15 @@ namespace LinuxStudio
 						// Close releases the handle File.Create returns; without it the new file
 						// stays locked. Only the exact string "gcc" gives a ".c" file; any other
 						// compiler name gives ".cpp".
-						System.IO.File.Create(txt_Location.Text + "\\" + txt_ProjectName.Text + "\\" + txt_ProjectName.Text + ".c").Close();
+						System.IO.File.Create(txt_Location.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + ".c").Close();
 					}
 					
 					else
 					{
-						System.IO.File.Create(txt_Location.Text + "\\" + txt_ProjectName.Text + "\\" + txt_ProjectName.Text + ".cpp").Close();
+						System.IO.File.Create(txt_Location.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + ".cpp").Close();
 					}
 					
-					GlobalSection.ProjectLocation = txt_Location.Text  + "\\" + txt_ProjectName.Text;
+					GlobalSection.ProjectLocation = txt_Location.Text  + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text;
 					
 					GlobalSection.ProjectName = txt_ProjectName.Text;
 					GlobalSection.m_ProjectCreatedOrNot = true;

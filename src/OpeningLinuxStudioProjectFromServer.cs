@@ -63,7 +63,7 @@ namespace LinuxStudio
                 
                 // The local project folder is the download folder plus the last segment of the
                 // remote path.
-                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + "\\" + conn.Substring((conn.LastIndexOf("/")+1), GlobalSection.RemoteProject.Length + Len3);
+                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + Path.DirectorySeparatorChar + conn.Substring((conn.LastIndexOf("/")+1), GlobalSection.RemoteProject.Length + Len3);
 
                 GlobalSection.ProjectName = lstbox_Directory.SelectedItem.ToString().Trim();               
 
@@ -145,7 +145,7 @@ namespace LinuxStudio
                             postn = DirectoryName.Length;
                             Outputend = true;
                         }
-                        lstbox_Directory.Items.Add(DirectoryName.Substring(0, postn));
+                        lstbox_Directory.Items.Add(DirectoryName.Substring(0, postn).TrimEnd('\r'));
                         // The last entry has no "\n" after it, so there is nothing to step past.
                         // The other entries skip their "\n" before trimming.
                         if (Outputend == LoopEnd)

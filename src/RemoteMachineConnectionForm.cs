@@ -434,6 +434,9 @@ namespace LinuxStudio
 		private void txt_remoteIP_TextChanged(object sender, EventArgs e)
 		{
 		}
+		private void txt_remoteIP_Leave(object sender, EventArgs e)
+		{
+		}
 		private void cmboBox_SelectMachine_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			CRemoteMachineSerializer cRemoteMachineSerializer = this.serializer.deserialize();
