@@ -22,7 +22,14 @@ namespace VisualStudio
             doc.Load(strAddInFile);
             string strAssembly = doc.GetElementsByTagName("Assembly")[0].InnerText;
             string strClass = doc.GetElementsByTagName("FullClassName")[0].InnerText;
-            object addIn = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(strAddInFile), strAssembly)).CreateInstance(strClass);
+            string strAddInFolder = Path.GetDirectoryName(strAddInFile);
+            // The add-in's own dependencies are found beside it, whatever version they ask for.
+            AppDomain.CurrentDomain.AssemblyResolve += (sender, e) =>
+            {
+                string strDependency = Path.Combine(strAddInFolder, new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(strDependency) ? Assembly.LoadFrom(strDependency) : null;
+            };
+            object addIn = Assembly.LoadFrom(Path.Combine(strAddInFolder, strAssembly)).CreateInstance(strClass);
 
             CDTE dte = new CDTE();
             Array custom = new object[0];
