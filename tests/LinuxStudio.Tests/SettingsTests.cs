@@ -38,7 +38,7 @@ namespace LinuxStudio.Tests
                 Click(form, "Cancel");
             });
             Assert.Equal("g++", new CDefaultSettingsSerializer().deserialize().m_DefaultSttingsList[0].m_SelectedCompiler);
-            Assert.Empty(Directory.GetDirectories(m_strDir).Where(d => !d.EndsWith("settings")));
+            Assert.DoesNotContain(Directory.GetDirectories(m_strDir), d => !d.EndsWith("settings"));
         }
 
         [Fact]
