@@ -40,6 +40,9 @@ namespace LinuxStudio
         {
              RemoteMachineConnectionForm m_RemoteMachineConnectionForm = new RemoteMachineConnectionForm();
              m_RemoteMachineConnectionForm.ShowDialog();  
+             // Closed without picking a machine: there is no entry to connect to.
+             if (GlobalSection.m_ConnectionId == -1)
+                 return 0;
              CRemoteMachineSerializer m_CRemoteMachineSerializer = new CRemoteMachineSerializer();
              m_CRemoteMachineSerializer.deserialize();
              message=SshShellTest.RunExample(m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strRemoteMachine, m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strUsername, m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strPassword);
@@ -107,7 +110,9 @@ namespace LinuxStudio
             if (GlobalSection.m_Connected == bexit)
             {
                 OpeningLinuxStudioProjectFromServer OpenLinuxStudioPrj = new OpeningLinuxStudioProjectFromServer();
-                OpenLinuxStudioPrj.ShowDialog();
+                // Cancelled: no project was downloaded.
+                if (OpenLinuxStudioPrj.ShowDialog() != DialogResult.OK)
+                    return;
                 GlobalSection.m_ProjectCreatedOrNot = true;
                 CreateAndDisplayProjectInSolutionExplorer(GlobalSection.ProjectLocation);
             }
@@ -200,7 +205,7 @@ namespace LinuxStudio
                     }
                     m_DTE2.ItemOperations.AddExistingItem(files[i]);
                 }
-                m_Solution.SaveAs(Name[Name.Length - 1]);
+                m_Solution.SaveAs(OpenFolderLoad + Path.DirectorySeparatorChar + Name[Name.Length - 1] + ".sln");
                 m_DTE2.Documents.CloseAll(vsSaveChanges.vsSaveChangesYes);
 
 
@@ -312,11 +317,11 @@ namespace LinuxStudio
             {
                 if (GlobalSection.m_Connected == bexit)
                 {
-                    // Rederives ProjectName from the folder path; with no dot the whole last
-                    // segment is used, so C:\work\demo gives demo.
+                    // Rederives ProjectName from the folder path; with no dot in the last segment
+                    // the whole segment is used, so C:\work.v1\demo gives demo.
                     int FileNameLast = GlobalSection.ProjectLocation.LastIndexOf(".");
                     int ProjectNameFirst = GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
-                    if (FileNameLast == -1)
+                    if (FileNameLast == -1 || FileNameLast < ProjectNameFirst)
                     {
                         FileNameLast = GlobalSection.ProjectLocation.Length;
                     }

@@ -403,6 +403,7 @@ namespace LinuxStudio
 			fbd.ShowDialog();
 
 			string m_selectedpath = fbd.SelectedPath;
+			fbd.Dispose();
 			
 			// An empty path means the user cancelled, so the previous location is kept.
 			if(m_selectedpath!="")
@@ -434,15 +435,15 @@ namespace LinuxStudio
 					// must come from the same deserialize call.
 					if(obj_DefaultSerializer.m_DefaultSttingsList[0].m_SelectedCompiler =="gcc")
 					{
-						// Close releases the handle File.Create returns; without it the new file
-						// stays locked. Only the exact string "gcc" gives a ".c" file; any other
-						// compiler name gives ".cpp".
-						System.IO.File.Create(txt_Location.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + ".c").Close();
+						// OpenOrCreate keeps an existing source file as it is; Close releases the
+						// handle, without it the new file stays locked. Only the exact string "gcc"
+						// gives a ".c" file; any other compiler name gives ".cpp".
+						System.IO.File.Open(txt_Location.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + ".c", System.IO.FileMode.OpenOrCreate).Close();
 					}
 					
 					else
 					{
-						System.IO.File.Create(txt_Location.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + ".cpp").Close();
+						System.IO.File.Open(txt_Location.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text + ".cpp", System.IO.FileMode.OpenOrCreate).Close();
 					}
 					
 					GlobalSection.ProjectLocation = txt_Location.Text  + System.IO.Path.DirectorySeparatorChar + txt_ProjectName.Text;
@@ -542,6 +543,7 @@ namespace LinuxStudio
 		{
 			LinuxStudioSettings obj_Settings= new LinuxStudioSettings();
 			obj_Settings.ShowDialog();
+			obj_Settings.Dispose();
 			// Settings are reloaded after the settings dialog closes, whether the user saved or
 			// cancelled.
 			CDefaultSettingsSerializer t = this.obj_DefaultSerializer.deserialize();

@@ -68,6 +68,7 @@ namespace LinuxStudio
                 GlobalSection.ProjectName = lstbox_Directory.SelectedItem.ToString().Trim();               
 
                 SshFileTransferTest.RunExample(serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strRemoteMachine, serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strUsername, serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strPassword, false, txt_DownloadDirectory.Text, GlobalSection.RemoteProject);
+                DialogResult = DialogResult.OK;
                 Close();
 
             }
@@ -196,7 +197,8 @@ namespace LinuxStudio
             {
                 FolderBrowserDialog Brq = new FolderBrowserDialog();
                 Brq.ShowNewFolderButton = false;
-                Brq.ShowDialog();
+                if (Brq.ShowDialog() != DialogResult.OK)
+                    return;
                 String strFolderPath = Brq.SelectedPath;
                 txt_DownloadDirectory.Text = strFolderPath;
             }

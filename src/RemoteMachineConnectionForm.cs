@@ -396,7 +396,7 @@ namespace LinuxStudio
 				{
 					this.Connectivity.m_strRemoteMachine = this.txt_remoteIP.Text.Trim();
 					this.Connectivity.m_strUsername = this.txt_UserName.Text.Trim();
-					this.Connectivity.m_strPassword = this.txt_Password.Text.Trim();
+					this.Connectivity.m_strPassword = this.txt_Password.Text;
 					this.Connectivity.m_iPort = Convert.ToInt32(this.txt_port.Text.Trim());
 					this.serializer.AddDetails(this.Connectivity);
 					if (this.serializer.serialize() == flag)
@@ -485,7 +485,7 @@ namespace LinuxStudio
 				{
 					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_strRemoteMachine = this.txt_remoteIP.Text.Trim();
 					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_strUsername = this.txt_UserName.Text.Trim();
-					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_strPassword = this.txt_Password.Text.Trim();
+					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_strPassword = this.txt_Password.Text;
 					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_iPort = Convert.ToInt32(this.txt_port.Text.Trim());
 					if (this.serializer.serialize() == flag)
 					{

@@ -117,11 +117,11 @@ namespace VisualStudio
 
         /// <summary>
         /// Writes the solution as Visual Studio does, its files as Solution Items with paths
-        /// relative to it.
+        /// relative to it; a relative file name is taken from the current folder, as any file name.
         /// </summary>
         public void SaveAs(string FileName)
         {
-            string strPath = Path.Combine(m_strFolder, FileName.EndsWith(".sln") ? FileName : FileName + ".sln");
+            string strPath = Path.GetFullPath(FileName.EndsWith(".sln") ? FileName : FileName + ".sln");
             m_strFolder = Path.GetDirectoryName(strPath);
             m_strName = Path.GetFileNameWithoutExtension(strPath);
             List<string> lines = new List<string> {

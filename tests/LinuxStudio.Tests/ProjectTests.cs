@@ -16,6 +16,10 @@ namespace LinuxStudio.Tests
             Assert.Contains("Solution Explorer:     demo.c", Output);
             Assert.Contains("Output [Linux Studio]: Successfully Loaded", Output);
             Assert.Equal(strProject, GlobalSection.ProjectLocation);
+            // The same name again reuses the project and keeps its code.
+            File.WriteAllText(Path.Combine(strProject, "demo.c"), "int main() { return 0; }\n");
+            Exec("NewLinuxProject", form => { Set(form, "txt_ProjectName", "demo"); Click(form, "OK"); });
+            Assert.Equal("int main() { return 0; }\n", File.ReadAllText(Path.Combine(strProject, "demo.c")));
         }
 
         [Fact]

@@ -12,8 +12,10 @@ namespace LinuxStudio.Tests
         private readonly string m_strName = "p" + Guid.NewGuid().ToString("N").Substring(0, 6);
 
         [Fact]
-        public void ConnectWithWrongPasswordGivesTheReason()
+        public void ConnectWithNoMachinePickedOrWrongPasswordStaysNotConnected()
         {
+            Exec("RemoteMachineConnection", form => Click(form, "Connect"));
+            Assert.DoesNotContain("Remote Machine Connection", Output);
             ConnectTo("wrong");
             Assert.Contains("Permission denied (password).", Output);
             Assert.False(GlobalSection.m_Connected);
@@ -37,9 +39,11 @@ namespace LinuxStudio.Tests
         }
 
         [Fact]
-        public void CompileAndRunWithGxx()
+        public void CompileAndRunWithGxxInAFolderWithADot()
         {
-            string strProject = NewProject("g++", m_strName);
+            Exec("SettingsLinuxPrj", Settings("g++", Path.Combine(m_strDir, "v1.0")));
+            Exec("NewLinuxProject", form => { Set(form, "txt_ProjectName", m_strName); Click(form, "OK"); });
+            string strProject = Path.Combine(m_strDir, "v1.0", m_strName);
             File.WriteAllText(Path.Combine(strProject, m_strName + ".cpp"), "#include <iostream>\nint main() { std::cout << \"hello from g++\" << std::endl; }\n");
             ConnectTo(Password);
             Exec("CompileLinuxPrj");
@@ -64,8 +68,10 @@ namespace LinuxStudio.Tests
         [Fact]
         public void OpenProjectFromServerBrowsesAndDownloads()
         {
-            NewProject("gcc", m_strName);
             ConnectTo(Password);
+            Exec("OpenLinuxProjectFromServer", form => Click(form, "Cancel"));
+            Assert.False(GlobalSection.m_ProjectCreatedOrNot);
+            NewProject("gcc", m_strName);
             Exec("CompileLinuxPrj");
             string strDownloads = Path.Combine(m_strDir, "downloads");
             Exec("OpenLinuxProjectFromServer", form =>
