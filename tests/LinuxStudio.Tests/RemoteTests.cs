@@ -41,9 +41,7 @@ namespace LinuxStudio.Tests
         [Fact]
         public void CompileAndRunWithGxxInAFolderWithADot()
         {
-            Exec("SettingsLinuxPrj", Settings("g++", Path.Combine(m_strDir, "v1.0")));
-            Exec("NewLinuxProject", form => { Set(form, "txt_ProjectName", m_strName); Click(form, "OK"); });
-            string strProject = Path.Combine(m_strDir, "v1.0", m_strName);
+            string strProject = NewProject("g++", m_strName, Path.Combine(m_strDir, "v1.0"));
             File.WriteAllText(Path.Combine(strProject, m_strName + ".cpp"), "#include <iostream>\nint main() { std::cout << \"hello from g++\" << std::endl; }\n");
             ConnectTo(Password);
             Exec("CompileLinuxPrj");

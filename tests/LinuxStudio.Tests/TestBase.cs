@@ -174,12 +174,14 @@ namespace LinuxStudio.Tests
             };
         }
 
-        /// <summary>Saves settings, then makes a new project through New Linux Project.</summary>
-        protected string NewProject(string strCompiler, string strName)
+        /// <summary>Saves settings, then makes a new project through New Linux Project, in the
+        /// test's folder unless another is given.</summary>
+        protected string NewProject(string strCompiler, string strName, string strLocation = null)
         {
-            Exec("SettingsLinuxPrj", Settings(strCompiler, m_strDir));
+            strLocation = strLocation ?? m_strDir;
+            Exec("SettingsLinuxPrj", Settings(strCompiler, strLocation));
             Exec("NewLinuxProject", form => { Set(form, "txt_ProjectName", strName); Click(form, "OK"); });
-            return Path.Combine(m_strDir, strName);
+            return Path.Combine(strLocation, strName);
         }
 
         /// <summary>Saves the local machine in Remote Machine Connection, picks it and connects.</summary>
