@@ -57,11 +57,10 @@ namespace LinuxStudio
         }
         public int InvokeNewLinuxProject(CLinuxStudioManager m_ADNManager)
         {
-            bool bexit=true;
             NewLinuxCppProjectForm NewLinuxCppProj = new NewLinuxCppProjectForm(m_ADNManager);
             if (NewLinuxCppProj.ShowDialog() == DialogResult.OK)
             {
-                if(CreateAndDisplayProjectInSolutionExplorer(GlobalSection.ProjectLocation)==bexit)
+                if(CreateAndDisplayProjectInSolutionExplorer(GlobalSection.ProjectLocation))
                     MessageBox.Show("New C++ Project created Successfully");
                 CreateAndDisplayProjectInSolutionExplorer(GlobalSection.ProjectLocation);
             }
@@ -105,9 +104,9 @@ namespace LinuxStudio
             return true;
         }
         public void OpeningProjectFromRemoteServer()
-        { bool bexit = true;
+        {
             // Opening from the server requires an earlier successful connect.
-            if (GlobalSection.m_Connected == bexit)
+            if (GlobalSection.m_Connected)
             {
                 OpeningLinuxStudioProjectFromServer OpenLinuxStudioPrj = new OpeningLinuxStudioProjectFromServer();
                 // Cancelled: no project was downloaded.
@@ -235,10 +234,9 @@ namespace LinuxStudio
         /// </summary>
         public bool InvokeCompileCommand()
         {
-            bool bexit = true;
-           if(GlobalSection.m_ProjectCreatedOrNot==bexit)
+           if(GlobalSection.m_ProjectCreatedOrNot)
            {
-               if (GlobalSection.m_Connected == bexit)
+               if (GlobalSection.m_Connected)
                {
                    string[] files;
                    string filename=null;
@@ -283,7 +281,7 @@ namespace LinuxStudio
                    // project name, e.g. /home/dev and demo give /home/dev/demo.
                    FolderLocation = FolderLocation+ "/" + GlobalSection.ProjectName;
                    bool Uploadd=SshFileTransferTest.RunExample(m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strRemoteMachine, m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strUsername, m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strPassword, true, GlobalSection.ProjectLocation, FolderLocation);
-                   if(Uploadd == bexit)
+                   if(Uploadd)
                    {
                        string Output = SShCompileCommand.RunExample(m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strRemoteMachine, m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strUsername, m_CRemoteMachineSerializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strPassword, FolderLocation, filename);
                        // Empty compiler output is taken as success; anything else, warnings
@@ -312,10 +310,9 @@ namespace LinuxStudio
         }
         public bool InvokeRunCommand()
         {
-            bool bexit = true;
-            if (GlobalSection.m_ProjectCreatedOrNot == bexit)
+            if (GlobalSection.m_ProjectCreatedOrNot)
             {
-                if (GlobalSection.m_Connected == bexit)
+                if (GlobalSection.m_Connected)
                 {
                     // Rederives ProjectName from the folder path; with no dot in the last segment
                     // the whole segment is used, so C:\work.v1\demo gives demo.
@@ -366,12 +363,11 @@ namespace LinuxStudio
         /// </summary>
         public bool CreateMakeFile()
         {
-            bool bexit = true;
 
             string ConfigFile = null;
             CDefaultSettingsSerializer Def = new CDefaultSettingsSerializer();
             Def.deserialize();
-            if (GlobalSection.m_ProjectCreatedOrNot == bexit)
+            if (GlobalSection.m_ProjectCreatedOrNot)
             {
                 if (Def.m_DefaultSttingsList[0].m_SelectedCompiler.ToLower() == "makefile")
                 {

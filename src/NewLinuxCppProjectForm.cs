@@ -518,13 +518,12 @@ namespace LinuxStudio
 
 		private void NewLinuxCppProjectForm_Activated(object sender, System.EventArgs e)
 		{
-			bool flag = true;
 			// Activated runs again after the connect dialog returns, so the list is reloaded to
 			// pick up details just saved.
 			this.serializer = this.serializer.deserialize();
 			// When connected, the stored connection id is used as a list index, so it must not be
 			// -1 here.
-			if(GlobalSection.m_Connected ==flag)
+			if(GlobalSection.m_Connected)
 			{
 				this.txt_connectoinStatus.Text = "Connected";
 				this.txt_RemoteMachine.Text = this.serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strRemoteMachine;

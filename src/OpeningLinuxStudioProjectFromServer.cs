@@ -110,7 +110,6 @@ namespace LinuxStudio
         private void Display(string DirectoryName)
         {
             
-            bool LoopEnd = true;
             // An empty string has no extension, so Display("") lists the start folder.
             if (Path.GetExtension(DirectoryName) == "")
             {
@@ -149,7 +148,7 @@ namespace LinuxStudio
                         lstbox_Directory.Items.Add(DirectoryName.Substring(0, postn).TrimEnd('\r'));
                         // The last entry has no "\n" after it, so there is nothing to step past.
                         // The other entries skip their "\n" before trimming.
-                        if (Outputend == LoopEnd)
+                        if (Outputend)
                             DirectoryName = DirectoryName.Substring(postn).Trim();
                         else
                             DirectoryName = DirectoryName.Substring(postn + 1).Trim();

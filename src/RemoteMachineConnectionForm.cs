@@ -375,7 +375,6 @@ namespace LinuxStudio
 		}
 		private void btn_add_Click(object sender, EventArgs e)
 		{
-			bool flag = true;
 			if (this.btn_add.Text == "Add")
 			{
 				this.btn_add.Text = "Save";
@@ -399,7 +398,7 @@ namespace LinuxStudio
 					this.Connectivity.m_strPassword = this.txt_Password.Text;
 					this.Connectivity.m_iPort = Convert.ToInt32(this.txt_port.Text.Trim());
 					this.serializer.AddDetails(this.Connectivity);
-					if (this.serializer.serialize() == flag)
+					if (this.serializer.serialize())
 					{
 						MessageBox.Show("Added Successfully");
 						this.btn_add.Text = "Add";
@@ -466,7 +465,6 @@ namespace LinuxStudio
 		}
 		private void btn_Edit_Click(object sender, EventArgs e)
 		{
-			bool flag = true;
 			if (this.cmboBox_SelectMachine.Text != "")
 			{
 				if (this.btn_Edit.Text == "Edit")
@@ -487,7 +485,7 @@ namespace LinuxStudio
 					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_strUsername = this.txt_UserName.Text.Trim();
 					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_strPassword = this.txt_Password.Text;
 					this.serializer.m_RemoteMachineConnectivityList[this.m_iUpdateId].m_iPort = Convert.ToInt32(this.txt_port.Text.Trim());
-					if (this.serializer.serialize() == flag)
+					if (this.serializer.serialize())
 					{
 						MessageBox.Show("Updated Successfully");
 						this.btn_Edit.Enabled = true;
