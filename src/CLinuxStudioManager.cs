@@ -389,7 +389,6 @@ namespace LinuxStudio
                     }
                     // Clears the MakeItSo log so it holds only this run.
                     Log.clear();
-                    MakeItSoConfig config = MakeItSoConfig.Instance;
                     if (GlobalSection.ProjectLocation != "")
                     {
                         ConfigFile = GlobalSection.ProjectLocation + Path.DirectorySeparatorChar + GlobalSection.ProjectName + ".sln";

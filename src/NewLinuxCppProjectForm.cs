@@ -47,7 +47,6 @@ namespace LinuxStudio
 		public NewLinuxCppProjectForm(CLinuxStudioManager m_ADNManager)
 		{
 			serializer = new CRemoteMachineSerializer();
-			CLinuxStudioManager obj = new CLinuxStudioManager();
 
 			m_Manager = m_ADNManager;
 			obj_DefaultSerializer = new CDefaultSettingsSerializer();
@@ -475,11 +474,10 @@ namespace LinuxStudio
 			// Reloads stored connections and defaults on every load so changes from other dialogs
 			// show up.
 			this.serializer = this.serializer.deserialize();
-			CDefaultSettingsSerializer t = this.obj_DefaultSerializer.deserialize();
-			this.obj_DefaultSerializer = t;
+			this.obj_DefaultSerializer = this.obj_DefaultSerializer.deserialize();
 			// With no stored defaults the dialog closes at once, since Finish relies on entry 0 of
 			// the list.
-			if(t.m_DefaultSttingsList.Count != 0)
+			if(obj_DefaultSerializer.m_DefaultSttingsList.Count != 0)
 			{
 				
 				txt_Location.Text = obj_DefaultSerializer.m_DefaultSttingsList[0].m_DefaultPath;
@@ -545,11 +543,10 @@ namespace LinuxStudio
 			obj_Settings.Dispose();
 			// Settings are reloaded after the settings dialog closes, whether the user saved or
 			// cancelled.
-			CDefaultSettingsSerializer t = this.obj_DefaultSerializer.deserialize();
-			this.obj_DefaultSerializer = t;
+			this.obj_DefaultSerializer = this.obj_DefaultSerializer.deserialize();
 
 			// Assumes the list now holds at least one entry; an empty list throws here.
-			this.txt_Selected_Compiler.Text = t.m_DefaultSttingsList[0].m_SelectedCompiler;
+			this.txt_Selected_Compiler.Text = obj_DefaultSerializer.m_DefaultSttingsList[0].m_SelectedCompiler;
 			this.txt_Location.Text = obj_DefaultSerializer.m_DefaultSttingsList[0].m_DefaultPath;
 			
 			

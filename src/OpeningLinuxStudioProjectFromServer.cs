@@ -56,14 +56,10 @@ namespace LinuxStudio
                 serializer = serializer.deserialize();
 
                 string conn = GlobalSection.RemoteProject;
-                // Len3 makes the Substring below take only the text after the last "/". For
-                // example, "/home/u/proj" has length 12 and its last "/" at 7, so Len3 is -8, the
-                // start is 8 and the length is 4, giving "proj".
-                int Len3 = 0 - 1 - GlobalSection.RemoteProject.LastIndexOf("/");
                 
                 // The local project folder is the download folder plus the last segment of the
-                // remote path.
-                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + Path.DirectorySeparatorChar + conn.Substring((conn.LastIndexOf("/")+1), GlobalSection.RemoteProject.Length + Len3);
+                // remote path: "/home/u/proj" gives "proj".
+                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + Path.DirectorySeparatorChar + conn.Substring((conn.LastIndexOf("/")+1), conn.Length - conn.LastIndexOf("/") - 1);
 
                 GlobalSection.ProjectName = lstbox_Directory.SelectedItem.ToString().Trim();               
 
@@ -87,8 +83,7 @@ namespace LinuxStudio
                 // level gets a full path.
                 if (location == "")
                 {
-                    string s1 = SshExpectTest.RunExample(serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strRemoteMachine, serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strUsername, serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strPassword);
-                    location = s1 + "/" + lstbox_Directory.SelectedItem.ToString();
+                    location = SshExpectTest.RunExample(serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strRemoteMachine, serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strUsername, serializer.m_RemoteMachineConnectivityList[GlobalSection.m_ConnectionId].m_strPassword) + "/" + lstbox_Directory.SelectedItem.ToString();
 
                 }
                 else
@@ -167,9 +162,8 @@ namespace LinuxStudio
 
         private void btn_Back_Click(object sender, EventArgs e)
         {
-                string a = location.Trim();
-                location = a;
-                if (a == "")
+                location = location.Trim();
+                if (location == "")
                 {
                     Display("");
                 }
@@ -177,12 +171,10 @@ namespace LinuxStudio
                 {
                     // Back drops the last path segment. It is then disabled, so only one level can
                     // be undone per step.
-                    int Len = a.LastIndexOf("/");
-                    String k;
+                    int Len = location.LastIndexOf("/");
                     
-                    k = a.Substring(0, Len);
-                    location = k;
-                    Display(k);
+                    location = location.Substring(0, Len);
+                    Display(location);
                     
                 }
             btn_Back.Enabled = false;
@@ -198,8 +190,7 @@ namespace LinuxStudio
                 Brq.ShowNewFolderButton = false;
                 if (Brq.ShowDialog() != DialogResult.OK)
                     return;
-                String strFolderPath = Brq.SelectedPath;
-                txt_DownloadDirectory.Text = strFolderPath;
+                txt_DownloadDirectory.Text = Brq.SelectedPath;
             }
             catch (Exception E)
             {

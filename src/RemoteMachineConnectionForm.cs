@@ -57,10 +57,9 @@ namespace LinuxStudio
 			{
 				try
 				{
-					IContainer container = this.components;
-					if (container != null)
+					if (this.components != null)
 					{
-						container.Dispose();
+						this.components.Dispose();
 					}
 				}
 				finally
@@ -338,9 +337,8 @@ namespace LinuxStudio
 			this.grpBox_RecentMachines.Enabled = true;
 			this.Width = 341;
 			this.Height = 149;
-			CRemoteMachineSerializer cRemoteMachineSerializer = this.serializer.deserialize();
-			this.serializer = cRemoteMachineSerializer;
-			int count = cRemoteMachineSerializer.m_RemoteMachineConnectivityList.Count;
+			this.serializer = this.serializer.deserialize();
+			int count = this.serializer.m_RemoteMachineConnectivityList.Count;
 			this.cmboBox_SelectMachine.Items.Clear();
 			int num = 0;
 			if (0 < count)
@@ -408,9 +406,8 @@ namespace LinuxStudio
 						this.btn_Delete.Enabled = true;
 						this.Width = 341;
 						this.Height = 149;
-						CRemoteMachineSerializer cRemoteMachineSerializer = this.serializer.deserialize();
-						this.serializer = cRemoteMachineSerializer;
-						int count = cRemoteMachineSerializer.m_RemoteMachineConnectivityList.Count;
+						this.serializer = this.serializer.deserialize();
+						int count = this.serializer.m_RemoteMachineConnectivityList.Count;
 						this.cmboBox_SelectMachine.Items.Clear();
 						int num = 0;
 						if (num < count)
@@ -438,9 +435,8 @@ namespace LinuxStudio
 		}
 		private void cmboBox_SelectMachine_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			CRemoteMachineSerializer cRemoteMachineSerializer = this.serializer.deserialize();
-			this.serializer = cRemoteMachineSerializer;
-			int count = cRemoteMachineSerializer.m_RemoteMachineConnectivityList.Count;
+			this.serializer = this.serializer.deserialize();
+			int count = this.serializer.m_RemoteMachineConnectivityList.Count;
 			int num = 0;
 			if (0 < count)
 			{
@@ -499,9 +495,8 @@ namespace LinuxStudio
 						this.txt_remoteIP.Enabled = false;
 						this.txt_UserName.Enabled = false;
 						this.txt_Password.Enabled = false;
-						CRemoteMachineSerializer cRemoteMachineSerializer = this.serializer.deserialize();
-						this.serializer = cRemoteMachineSerializer;
-						int count = cRemoteMachineSerializer.m_RemoteMachineConnectivityList.Count;
+						this.serializer = this.serializer.deserialize();
+						int count = this.serializer.m_RemoteMachineConnectivityList.Count;
 						this.cmboBox_SelectMachine.Items.Clear();
 						this.m_iUpdateId = -1;
 						int num = 0;
@@ -531,11 +526,9 @@ namespace LinuxStudio
 		{
 			if (this.cmboBox_SelectMachine.Text != "")
 			{
-				int updateId;
-				int index = updateId = this.m_iUpdateId;
-				if (updateId != -1)
+				if (this.m_iUpdateId != -1)
 				{
-					this.serializer.m_RemoteMachineConnectivityList.RemoveAt(index);
+					this.serializer.m_RemoteMachineConnectivityList.RemoveAt(this.m_iUpdateId);
 					this.serializer.serialize();
 					this.m_iUpdateId = -1;
 					MessageBox.Show("Successfully Deleted");
@@ -566,11 +559,9 @@ namespace LinuxStudio
 		}
 		private void btn_Connect_Click(object sender, EventArgs e)
 		{
-			int updateId;
-			int connectionId = updateId = this.m_iUpdateId;
-			if (updateId != -1)
+			if (this.m_iUpdateId != -1)
 			{
-				GlobalSection.m_ConnectionId = connectionId;
+				GlobalSection.m_ConnectionId = this.m_iUpdateId;
 			}
 			base.Close();
 		}
