@@ -50,8 +50,8 @@ namespace LinuxStudio
             this.lstbox_Directory.Name = "lstbox_Directory";
             this.lstbox_Directory.Size = new System.Drawing.Size(292, 289);
             this.lstbox_Directory.TabIndex = 8;
-            this.lstbox_Directory.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstbox_Directory_MouseClick);
-            this.lstbox_Directory.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lstbox_Directory_MouseSingleClick);
+            this.lstbox_Directory.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.lstbox_Directory_MouseDoubleClick);
+            this.lstbox_Directory.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lstbox_Directory_MouseClick);
             this.lstbox_Directory.SelectedIndexChanged += new System.EventHandler(this.lstbox_Directory_SelectedIndexChanged);
             // 
             // btn_Cancel

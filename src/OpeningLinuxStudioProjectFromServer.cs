@@ -75,7 +75,7 @@ namespace LinuxStudio
 
         }
 
-        private void lstbox_Directory_MouseClick(object sender, MouseEventArgs e)
+        private void lstbox_Directory_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             if (lstbox_Directory.SelectedItem != null && Path.GetExtension(lstbox_Directory.SelectedItem.ToString().Trim()) == "" && lstbox_Directory.SelectedItem.ToString().ToLower() != "makefile")
             {
@@ -202,7 +202,7 @@ namespace LinuxStudio
         /// A single click only records the clicked folder as the download target without entering
         /// it. OK then downloads that folder.
         /// </summary>
-        private void lstbox_Directory_MouseSingleClick(object sender, MouseEventArgs e)
+        private void lstbox_Directory_MouseClick(object sender, MouseEventArgs e)
         {
             if (lstbox_Directory.SelectedItem == null)
                 return;
