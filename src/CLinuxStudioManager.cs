@@ -78,14 +78,14 @@ namespace LinuxStudio
             if (OpenNewProject.ShowDialog() == DialogResult.OK)
             {
                 GlobalSection.ProjectLocation = OpenNewProject.FileName;
-                int temp,last;
-                last = GlobalSection.ProjectLocation.LastIndexOf(".");
-                temp = (int)GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
+                int ProjectNameFirst,FileNameLast;
+                FileNameLast = GlobalSection.ProjectLocation.LastIndexOf(".");
+                ProjectNameFirst = GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
                 GlobalSection.m_ProjectCreatedOrNot = true;
-                // For C:\work\demo\demo.sln, temp is the last separator and last the dot before
-                // sln, so ProjectName becomes demo and ProjectLocation C:\work\demo.
-                GlobalSection.ProjectName = GlobalSection.ProjectLocation.Substring(temp + 1, (last - temp ) - 1);
-                GlobalSection.ProjectLocation = GlobalSection.ProjectLocation.Substring(0, temp);
+                // For C:\work\demo\demo.sln, ProjectNameFirst is the last separator and FileNameLast
+                // the dot before sln, so ProjectName becomes demo and ProjectLocation C:\work\demo.
+                GlobalSection.ProjectName = GlobalSection.ProjectLocation.Substring(ProjectNameFirst + 1, (FileNameLast - ProjectNameFirst ) - 1);
+                GlobalSection.ProjectLocation = GlobalSection.ProjectLocation.Substring(0, ProjectNameFirst);
 
                 LoadAndDisplayInSolutionExplorer(OpenNewProject.FileName);
             }
@@ -150,8 +150,8 @@ namespace LinuxStudio
                 if (OpenProjectFolder.ShowDialog() == DialogResult.OK)
                 {
                     GlobalSection.ProjectLocation = OpenProjectFolder.SelectedPath;
-                    int temp = GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
-                    GlobalSection.ProjectName = GlobalSection.ProjectLocation.Substring(temp + 1, GlobalSection.ProjectLocation.Length - temp - 1);
+                    int ProjectNameFirst = GlobalSection.ProjectLocation.LastIndexOf(Path.DirectorySeparatorChar);
+                    GlobalSection.ProjectName = GlobalSection.ProjectLocation.Substring(ProjectNameFirst + 1, GlobalSection.ProjectLocation.Length - ProjectNameFirst - 1);
                     GlobalSection.m_ProjectCreatedOrNot = true;
                     CreateAndDisplayProjectInSolutionExplorer(GlobalSection.ProjectLocation);
                    

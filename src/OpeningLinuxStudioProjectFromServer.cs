@@ -55,11 +55,11 @@ namespace LinuxStudio
             {
                 serializer = serializer.deserialize();
 
-                string conn = GlobalSection.RemoteProject;
+                string remotePath = GlobalSection.RemoteProject;
                 
                 // The local project folder is the download folder plus the last segment of the
                 // remote path: "/home/u/proj" gives "proj".
-                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + Path.DirectorySeparatorChar + conn.Substring((conn.LastIndexOf("/")+1), conn.Length - conn.LastIndexOf("/") - 1);
+                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + Path.DirectorySeparatorChar + remotePath.Substring((remotePath.LastIndexOf("/")+1), remotePath.Length - remotePath.LastIndexOf("/") - 1);
 
                 GlobalSection.ProjectName = lstbox_Directory.SelectedItem.ToString().Trim();               
 
@@ -186,11 +186,11 @@ namespace LinuxStudio
         {
             try
             {
-                FolderBrowserDialog Brq = new FolderBrowserDialog();
-                Brq.ShowNewFolderButton = false;
-                if (Brq.ShowDialog() != DialogResult.OK)
+                FolderBrowserDialog fbd = new FolderBrowserDialog();
+                fbd.ShowNewFolderButton = false;
+                if (fbd.ShowDialog() != DialogResult.OK)
                     return;
-                txt_DownloadDirectory.Text = Brq.SelectedPath;
+                txt_DownloadDirectory.Text = fbd.SelectedPath;
             }
             catch (Exception E)
             {
