@@ -55,11 +55,9 @@ namespace LinuxStudio
             {
                 serializer = serializer.deserialize();
 
-                string remotePath = GlobalSection.RemoteProject;
-                
                 // The local project folder is the download folder plus the last segment of the
                 // remote path: "/home/u/proj" gives "proj".
-                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + Path.DirectorySeparatorChar + remotePath.Substring((remotePath.LastIndexOf("/")+1), remotePath.Length - remotePath.LastIndexOf("/") - 1);
+                GlobalSection.ProjectLocation = txt_DownloadDirectory.Text + Path.DirectorySeparatorChar + GlobalSection.RemoteProject.Substring(GlobalSection.RemoteProject.LastIndexOf("/") + 1);
 
                 GlobalSection.ProjectName = lstbox_Directory.SelectedItem.ToString().Trim();               
 
